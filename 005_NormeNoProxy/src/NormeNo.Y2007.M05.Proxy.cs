@@ -198,6 +198,59 @@ namespace NormeNo.Proxy
 
 
     /// <summary>
+    /// Get that fetches the whole InterfaceState; the result arrives on the response port as the
+    /// state or a Fault.
+    /// </summary>
+    [XmlType(IncludeInSchema = false)]
+    public class Get : Microsoft.Dss.ServiceModel.Dssp.Get<Microsoft.Dss.ServiceModel.Dssp.GetRequestType, PortSet<InterfaceState, Fault>>
+    {
+        public Get()
+        {
+        }
+
+        public Get(
+            Microsoft.Dss.ServiceModel.Dssp.GetRequestType body)
+            : 
+                base(body)
+        {
+        }
+    
+        public Get(
+            Microsoft.Dss.ServiceModel.Dssp.GetRequestType body, 
+            PortSet<InterfaceState, Fault> responsePort) : 
+                base(body, responsePort)
+        {
+        }
+    
+    }
+
+    /// <summary>
+    /// Subscribe that asks for the service's notifications on NotificationPort.
+    /// </summary>
+    [XmlType(IncludeInSchema = false)]
+    public class Subscribe : Microsoft.Dss.ServiceModel.Dssp.Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
+    {
+        public Subscribe()
+        {
+        }
+
+        public Subscribe(
+            SubscribeRequestType body)
+            : 
+                base(body)
+        {
+        }
+    
+        public Subscribe(
+            SubscribeRequestType body, 
+            PortSet<SubscribeResponseType, Fault> responsePort) : 
+                base(body, responsePort)
+        {
+        }
+    
+    }
+
+    /// <summary>
     /// Query that fetches the most recently captured frame; the result arrives on the response port
     /// as a QueryFrameResponse or a Fault.
     /// </summary>
