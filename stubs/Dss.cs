@@ -389,6 +389,9 @@ namespace W3C.Soap
 
 namespace W3C.Xml
 {
+    using System.Text;
+    using System.Xml;
+
     /// <summary>
     /// An object as XML text and back, with the framework's XmlSerializer.
     /// </summary>
@@ -396,9 +399,11 @@ namespace W3C.Xml
     {
         public static string ToXml(object value)
         {
-            StringWriter writer = new StringWriter();
+            MemoryStream stream = new MemoryStream();
+            XmlTextWriter writer = new XmlTextWriter(stream, new UTF8Encoding(false));
+            writer.Formatting = Formatting.Indented;
             new XmlSerializer(value.GetType()).Serialize(writer, value);
-            return writer.ToString();
+            return Encoding.UTF8.GetString(stream.ToArray());
         }
 
         public static object FromXml(string xml, Type type)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Microsoft.Dss.Core.Transforms;
 using Xunit;
 using ServiceState = NormeNo.InterfaceState;
 using ProxyState = NormeNo.Proxy.InterfaceState;
@@ -37,6 +38,22 @@ namespace Tests
             Assert.Equal("RIGHT_MOTOR", back.Variables[2].Name);
             Assert.Null(back.Variables[2].Value);
             Assert.NotSame(left, back.Variables[0]);
+        }
+
+        [Fact]
+        public void StateTransformsAreRegisteredWhenTheNodeLoadsTheirAssemblies()
+        {
+            Nodes.Create();
+
+            object renmeLinProxy = TransformBase.GetTransform(typeof(NormeNo.RenmeLin.RenmeLinState))(new NormeNo.RenmeLin.RenmeLinState());
+            object renmeLinService = TransformBase.GetTransform(typeof(NormeNo.RenmeLin.Proxy.RenmeLinState))(renmeLinProxy);
+            object exampleProxy = TransformBase.GetTransform(typeof(NormeNo.GetVariableExample.GetVariableExampleState))(new NormeNo.GetVariableExample.GetVariableExampleState());
+            object exampleService = TransformBase.GetTransform(typeof(NormeNo.GetVariableExample.Proxy.GetVariableExampleState))(exampleProxy);
+
+            Assert.IsType<NormeNo.RenmeLin.Proxy.RenmeLinState>(renmeLinProxy);
+            Assert.IsType<NormeNo.RenmeLin.RenmeLinState>(renmeLinService);
+            Assert.IsType<NormeNo.GetVariableExample.Proxy.GetVariableExampleState>(exampleProxy);
+            Assert.IsType<NormeNo.GetVariableExample.GetVariableExampleState>(exampleService);
         }
     }
 }
