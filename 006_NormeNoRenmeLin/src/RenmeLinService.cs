@@ -98,6 +98,7 @@ namespace NormeNo.RenmeLin
             // This subscribes with the partner list so the engine sends entity notifications to
             // this port, for example entity deletion.
             SimulationEngine.GlobalInstancePort.Subscribe(ServiceInfo.PartnerList, _notificationTarget);
+            Activate(Arbiter.Receive<DeleteSimulationEntity>(true, _notificationTarget, DeleteEntityNotificationHandler));
 
             // subscribe for a physics picture update
 			NormeNoInterface.SetCaptureRequest cap = new NormeNo.Proxy.SetCaptureRequest();
