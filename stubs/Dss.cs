@@ -273,8 +273,6 @@ namespace Microsoft.Dss.ServiceModel.Dssp
     {
         string _service;
 
-        public CreateResponse() { }
-
         public CreateResponse(string service) { _service = service; }
 
         /// <summary>
@@ -288,8 +286,6 @@ namespace Microsoft.Dss.ServiceModel.Dssp
         string _name;
         string _contract;
         string _service;
-
-        public PartnerType() { }
 
         public PartnerType(string name, string contract, string service)
         {
@@ -310,8 +306,6 @@ namespace Microsoft.Dss.ServiceModel.Dssp
         string _contract;
         string _service;
         List<PartnerType> _partnerList = new List<PartnerType>();
-
-        public ServiceInfoType() { }
 
         public ServiceInfoType(string contract) { _contract = contract; }
 
@@ -513,7 +507,6 @@ namespace Microsoft.Dss.Services.Constructor
     /// </summary>
     public class Create : DsspOperation<ServiceInfoType, DsspResponsePort<CreateResponse>>
     {
-        public Create() { }
         public Create(ServiceInfoType body, DsspResponsePort<CreateResponse> responsePort) : base(body, responsePort) { }
     }
 

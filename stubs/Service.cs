@@ -276,7 +276,6 @@ namespace Microsoft.Dss.Services.SubscriptionManager
     /// </summary>
     public class Insert : DsspOperation<IPort, PortSet<SubscribeResponseType, Fault>>
     {
-        public Insert() { }
         public Insert(IPort body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
@@ -285,7 +284,6 @@ namespace Microsoft.Dss.Services.SubscriptionManager
     /// </summary>
     public class Submit : DsspOperation<object, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public Submit() { }
         public Submit(object body) : base(body) { }
     }
 

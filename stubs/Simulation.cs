@@ -302,7 +302,6 @@ namespace Microsoft.Robotics.Simulation.Engine
 
     public class Replace : Replace<SimulationState, PortSet<DefaultReplaceResponseType, Fault>>
     {
-        public Replace() { }
         public Replace(SimulationState body) : base(body) { }
     }
 

@@ -16,7 +16,9 @@ namespace Tests
         {
             try
             {
-                return new WebClient().DownloadString(url);
+                WebClient client = new WebClient();
+                client.Proxy = null;
+                return client.DownloadString(url);
             }
             catch (WebException ex)
             {
