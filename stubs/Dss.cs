@@ -512,5 +512,16 @@ namespace Microsoft.Dss.Services.Constructor
 
     public class ConstructorPort : Port<Create>
     {
+        /// <summary>
+        /// Posts a Create for the contract with the partners; the reply comes on the port returned.
+        /// </summary>
+        internal DsspResponsePort<CreateResponse> Create(string contract, PartnerType[] partners)
+        {
+            ServiceInfoType serviceInfo = new ServiceInfoType(contract);
+            serviceInfo.PartnerList = new List<PartnerType>(partners);
+            DsspResponsePort<CreateResponse> response = new DsspResponsePort<CreateResponse>();
+            Post(new Create(serviceInfo, response));
+            return response;
+        }
     }
 }

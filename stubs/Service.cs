@@ -161,11 +161,7 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
         /// </summary>
         protected DsspResponsePort<CreateResponse> CreateService(string contract, params PartnerType[] partners)
         {
-            ServiceInfoType serviceInfo = new ServiceInfoType(contract);
-            serviceInfo.PartnerList = new List<PartnerType>(partners);
-            DsspResponsePort<CreateResponse> response = new DsspResponsePort<CreateResponse>();
-            ConstructorPort.Post(new Create(serviceInfo, response));
-            return response;
+            return ConstructorPort.Create(contract, partners);
         }
 
         protected void LogError(LogGroups group, string message, Fault fault)

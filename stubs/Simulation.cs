@@ -395,11 +395,7 @@ namespace Microsoft.Robotics.Services.Simulation.Sensors.SimulatedWebcam.Proxy
         /// </summary>
         public static DsspResponsePort<CreateResponse> CreateService(ConstructorPort constructorPort, params PartnerType[] partners)
         {
-            ServiceInfoType serviceInfo = new ServiceInfoType(Identifier);
-            serviceInfo.PartnerList = new List<PartnerType>(partners);
-            DsspResponsePort<CreateResponse> response = new DsspResponsePort<CreateResponse>();
-            constructorPort.Post(new Create(serviceInfo, response));
-            return response;
+            return constructorPort.Create(Identifier, partners);
         }
     }
 }
