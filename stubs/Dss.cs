@@ -260,7 +260,15 @@ namespace Microsoft.Dss.ServiceModel.Dssp
     }
 
     public class LookupRequestType { }
-    public class LookupResponse { }
+
+    /// <summary>
+    /// A lookup's answer: the service's contract and path.
+    /// </summary>
+    public class LookupResponse : ServiceInfoType
+    {
+        public LookupResponse(ServiceInfoType serviceInfo) : base(serviceInfo.Contract, serviceInfo.Service) { }
+    }
+
     public class DropRequestType { }
     public class DefaultDropResponseType { }
     public class GetRequestType { }

@@ -75,11 +75,13 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
         }
 
         /// <summary>
-        /// Activates each [ServiceHandler] method on the main port, for its parameter's operation.
+        /// Activates each [ServiceHandler] method on the main port, for its parameter's operation;
+        /// an operation that no handler takes gets the default answer.
         /// </summary>
         protected virtual void Start()
         {
             IPort mainPort = MainPort;
+            List<PortBase> handled = new List<PortBase>();
             foreach (MethodInfo method in GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
                 ServiceHandlerAttribute attribute = (ServiceHandlerAttribute)Attribute.GetCustomAttribute(method, typeof(ServiceHandlerAttribute));
@@ -87,12 +89,35 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
                 MethodInfo handler = method;
                 ServiceHandlerBehavior behavior = attribute.Behavior;
                 PortBase port = CcrRuntime.PortFor(mainPort, method.GetParameters()[0].ParameterType);
+                handled.Add(port);
                 port.Register(new ActionReceiver(true, null, delegate(object operation)
                 {
                     _interleave.Submit(behavior, delegate(Handler<Exception> done) { RunHandler(handler, operation, done); },
                         delegate { Reply(operation, Fail("the service has ended")); });
                 }));
             }
+            foreach (PortBase port in CcrRuntime.PortsOf(mainPort))
+            {
+                if (handled.Contains(port)) continue;
+                port.Register(new ActionReceiver(true, null, delegate(object operation)
+                {
+                    _interleave.Submit(ServiceHandlerBehavior.Concurrent, delegate(Handler<Exception> done)
+                    {
+                        DefaultAnswer(operation);
+                        done(null);
+                    }, delegate { Reply(operation, Fail("the service has ended")); });
+                }));
+            }
+        }
+
+        /// <summary>
+        /// A lookup is answered with the service's info; any other operation with a Fault.
+        /// </summary>
+        void DefaultAnswer(object operation)
+        {
+            DsspDefaultLookup lookup = operation as DsspDefaultLookup;
+            if (lookup != null) lookup.ResponsePort.Post(new LookupResponse(_serviceInfo));
+            else Reply(operation, Fail(GetType().Name + " has no handler for " + operation.GetType().Name));
         }
 
         void RunHandler(MethodInfo handler, object operation, Handler<Exception> done)
