@@ -86,28 +86,32 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
             {
                 ServiceHandlerAttribute attribute = (ServiceHandlerAttribute)Attribute.GetCustomAttribute(method, typeof(ServiceHandlerAttribute));
                 if (attribute == null) continue;
-                MethodInfo handler = method;
-                ServiceHandlerBehavior behavior = attribute.Behavior;
                 PortBase port = CcrRuntime.PortFor(mainPort, method.GetParameters()[0].ParameterType);
                 handled.Add(port);
-                port.Register(new ActionReceiver(true, null, delegate(object operation)
-                {
-                    _interleave.Submit(behavior, delegate(Handler<Exception> done) { RunHandler(handler, operation, done); },
-                        delegate { Reply(operation, Fail("the service has ended")); });
-                }));
+                Serve(port, attribute.Behavior, method);
             }
             foreach (PortBase port in CcrRuntime.PortsOf(mainPort))
+                if (!handled.Contains(port)) Serve(port, ServiceHandlerBehavior.Concurrent, null);
+        }
+
+        /// <summary>
+        /// Runs each operation that arrives on the port through the interleave: by the handler,
+        /// or with the default answer when there is none.
+        /// </summary>
+        void Serve(PortBase port, ServiceHandlerBehavior behavior, MethodInfo handler)
+        {
+            port.Register(new ActionReceiver(true, null, delegate(object operation)
             {
-                if (handled.Contains(port)) continue;
-                port.Register(new ActionReceiver(true, null, delegate(object operation)
+                _interleave.Submit(behavior, delegate(Handler<Exception> done)
                 {
-                    _interleave.Submit(ServiceHandlerBehavior.Concurrent, delegate(Handler<Exception> done)
+                    if (handler != null) RunHandler(handler, operation, done);
+                    else
                     {
                         DefaultAnswer(operation);
                         done(null);
-                    }, delegate { Reply(operation, Fail("the service has ended")); });
-                }));
-            }
+                    }
+                }, delegate { Reply(operation, Fail("the service has ended")); });
+            }));
         }
 
         /// <summary>
