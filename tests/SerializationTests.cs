@@ -138,6 +138,26 @@ namespace Tests
             Assert.Equal(Stamp, stateCopy.TimeStamp);
             Assert.Equal(new byte[] { 1, 2, 3 }, frameCopy.Frame);
             Assert.Equal("LEFT_MOTOR", RoundTrip<OlderUpdateVariable>(update).Variable.Name);
+
+            // A stream may hand the frame's bytes over in several reads.
+            MemoryStream written = new MemoryStream();
+            frame.Serialize(new BinaryWriter(written));
+            OlderFrame chunkedCopy = (OlderFrame)new OlderFrame().Deserialize(new BinaryReader(new ChunkedStream(written.ToArray())));
+            Assert.Equal(new byte[] { 1, 2, 3 }, chunkedCopy.Frame);
+            Assert.Equal(Stamp, chunkedCopy.TimeStamp);
+        }
+
+        /// <summary>
+        /// A stream that returns at most two bytes a read.
+        /// </summary>
+        class ChunkedStream : MemoryStream
+        {
+            public ChunkedStream(byte[] bytes) : base(bytes) { }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 2));
+            }
         }
     }
 }

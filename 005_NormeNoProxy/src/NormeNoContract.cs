@@ -356,11 +356,8 @@ namespace NormeNo.Proxy
             if (reader.ReadByte() != 0)
             {
                 int frameLength = reader.ReadInt32();
-                Frame = new Byte[frameLength];
-                // A single Read may return fewer than frameLength bytes; the return value is not
-                // checked here, so the reader relies on the stream supplying the whole frame in
-                // one call.
-                reader.Read(Frame, 0, frameLength);
+                // ReadBytes reads on until it has frameLength bytes or the stream ends.
+                Frame = reader.ReadBytes(frameLength);
             }
             TimeStamp = new DateTime(reader.ReadInt64(), DateTimeKind.Utc);
             return this;
