@@ -138,6 +138,16 @@ namespace Tests
             Assert.True(whole.TimeStamp != default(DateTime) && whole.TimeStamp <= LastFrameUpdate());
             Assert.Equal(new Size(100, 50), region.Size);
             Assert.True(region.Frame.Length >= 100 * 3 * 50 && region.Frame.Length % 50 == 0);
+
+            // Raw queries that arrive together each get the frame.
+            List<QueryFrame> together = new List<QueryFrame>();
+            for (int i = 0; i < 20; i++)
+            {
+                QueryFrame query = new QueryFrame(new QueryFrameRequest());
+                together.Add(query);
+                _webcam.Post(query);
+            }
+            foreach (QueryFrame query in together) Assert.Equal(320 * 240 * 3, Wait.For(query.ResponsePort).Frame.Length);
         }
 
         [Fact]

@@ -135,7 +135,7 @@ namespace NormeNo.RenmeLin
             if (_entity.UpdateInterval != 0)
             {
 				// Frames are processed through the main port as an exclusive operation. This keeps
-				// the image update from overlapping the concurrent frame queries that read the
+				// the image update from overlapping the frame queries that read the
 				// same bitmap.
 				_mainPort.Post(new UpdateFrame());
                 Activate(Arbiter.Receive(false, TimeoutPort(_entity.UpdateInterval), CheckForUpdate));
@@ -333,6 +333,7 @@ namespace NormeNo.RenmeLin
 		private void UpdateState(Bitmap b)
 		{
 			_state.LastFrameUpdate = DateTime.Now;
+			if (_state.Image != null) _state.Image.Dispose();
 			_state.Image = b;
 			BitmapData data = null;
 			// The size is taken from the new bitmap so the lock rectangle always covers the whole
@@ -364,8 +365,9 @@ namespace NormeNo.RenmeLin
                 // query the variables of the realm program
                 SpawnIterator(GetVariable);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogError(LogGroups.Console, "Could not send webcam frame", Fault.FromException(ex));
             }
             finally
             {
@@ -418,7 +420,7 @@ namespace NormeNo.RenmeLin
                 );
             }
         }
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public IEnumerator<ITask> QueryFrameHandler(QueryFrame query)
         {
             if (_state.Image == null)
