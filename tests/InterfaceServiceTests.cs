@@ -11,8 +11,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The NormeNo interface service, created by the node and reached through the 003 proxy and
-    /// the 004 transforms, as RenmeLin reaches its realm partner.
+    /// The NormeNo interface service, created by the node and reached through the NormeNo.Interface
+    /// proxy and the NormeNo transforms, as RenmeLin reaches its realm partner.
     /// </summary>
     public class InterfaceServiceTests
     {

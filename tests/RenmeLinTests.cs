@@ -19,7 +19,7 @@ namespace Tests
 {
     /// <summary>
     /// RenmeLinService as the node starts it, with its real realm partner, reached on its main
-    /// port (the webcam operations) and through the 003 proxy on the realm.
+    /// port (the webcam operations) and through the NormeNo.Interface proxy on the realm.
     /// </summary>
     public class RenmeLinTests : IDisposable
     {
