@@ -1,7 +1,7 @@
 namespace NormeNo.Proxy
 {
     using Microsoft.Ccr.Core;
-    using Drawing = System.Drawing.Size;
+    using Size = System.Drawing.Size;
     using Microsoft.Dss.Core;
     using Microsoft.Dss.Core.Attributes;
     using Microsoft.Dss.ServiceModel.Dssp;
@@ -15,13 +15,13 @@ namespace NormeNo.Proxy
     [XmlRoot("InterfaceState", Namespace = Contract.Identifier), DataContract]
     public class InterfaceState : ICloneable, IBinarySerializable
     {
-        private Drawing _size;
+        private Size _size;
         private List<VariableInstance> _variables;
         private string _xmlString;
         private DateTime _timeStamp;
 
         [DataMember]
-        public Drawing Size
+        public Size Size
         {
             get { return _size; }
             set { _size = value; }
@@ -96,10 +96,10 @@ namespace NormeNo.Proxy
 
         public virtual void Serialize(System.IO.BinaryWriter writer)
         {
-            // Drawing is an alias for System.Drawing.Size, so this test picks the same branch on
+            // Size is an alias for System.Drawing.Size, so this test picks the same branch on
             // both sides; Serialize and Deserialize must keep the same choice or the stream falls
             // out of step.
-            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Drawing)))
+            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
                 object obj = Size as object;
                 ((Microsoft.Dss.Core.IBinarySerializable)obj).Serialize(writer);
@@ -145,13 +145,13 @@ namespace NormeNo.Proxy
 
         public virtual object Deserialize(System.IO.BinaryReader reader)
         {
-            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Drawing)))
+            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
-                object temp = new Drawing();
-                Size = (Drawing)((Microsoft.Dss.Core.IBinarySerializable)temp).Deserialize(reader);
+                object temp = new Size();
+                Size = (Size)((Microsoft.Dss.Core.IBinarySerializable)temp).Deserialize(reader);
             }
             else
-                Size = (Drawing)Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Deserialize(reader, typeof(Drawing));
+                Size = (Size)Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Deserialize(reader, typeof(Size));
 
             // A zero byte leaves Variables as it was; only a non-zero flag replaces it with a
             // fresh list of exactly count entries.
@@ -183,7 +183,7 @@ namespace NormeNo.Proxy
     public class QueryFrameRequest : ICloneable, IBinarySerializable
     {
         private Guid _format;
-        private Drawing _size;
+        private Size _size;
 
         [DataMember]
         public Guid Format
@@ -193,7 +193,7 @@ namespace NormeNo.Proxy
         }
 
         [DataMember]
-        public Drawing Size
+        public Size Size
         {
             get { return _size; }
             set { _size = value; }
@@ -224,7 +224,7 @@ namespace NormeNo.Proxy
             // The Guid goes out as its string form and is parsed back with new Guid(string), so
             // the writer and reader must both use text.
             writer.Write(Format.ToString());
-            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Drawing)))
+            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
                 object obj = Size as object;
                 ((Microsoft.Dss.Core.IBinarySerializable)obj).Serialize(writer);
@@ -236,13 +236,13 @@ namespace NormeNo.Proxy
         public virtual object Deserialize(System.IO.BinaryReader reader)
         {
             Format = new Guid(reader.ReadString());
-            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Drawing)))
+            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
-                object temp = new Drawing();
-                Size = (Drawing)((Microsoft.Dss.Core.IBinarySerializable)temp).Deserialize(reader);
+                object temp = new Size();
+                Size = (Size)((Microsoft.Dss.Core.IBinarySerializable)temp).Deserialize(reader);
             }
             else
-                Size = (Drawing)Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Deserialize(reader, typeof(Drawing));
+                Size = (Size)Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Deserialize(reader, typeof(Size));
             return this;
         }
 
@@ -253,7 +253,7 @@ namespace NormeNo.Proxy
     public class QueryFrameResponse : ICloneable, IBinarySerializable
     {
         private Guid _format;
-        private Drawing _size;
+        private Size _size;
         private Byte[] _frame;
         private DateTime _timeStamp;
 
@@ -265,7 +265,7 @@ namespace NormeNo.Proxy
         }
 
         [DataMember]
-        public Drawing Size
+        public Size Size
         {
             get { return _size; }
             set { _size = value; }
@@ -322,7 +322,7 @@ namespace NormeNo.Proxy
         public virtual void Serialize(System.IO.BinaryWriter writer)
         {
             writer.Write(Format.ToString());
-            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Drawing)))
+            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
                 object obj = Size as object;
                 ((Microsoft.Dss.Core.IBinarySerializable)obj).Serialize(writer);
@@ -345,13 +345,13 @@ namespace NormeNo.Proxy
         public virtual object Deserialize(System.IO.BinaryReader reader)
         {
             Format = new Guid(reader.ReadString());
-            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Drawing)))
+            if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
-                object temp = new Drawing();
-                Size = (Drawing)((Microsoft.Dss.Core.IBinarySerializable)temp).Deserialize(reader);
+                object temp = new Size();
+                Size = (Size)((Microsoft.Dss.Core.IBinarySerializable)temp).Deserialize(reader);
             }
             else
-                Size = (Drawing)Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Deserialize(reader, typeof(Drawing));
+                Size = (Size)Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Deserialize(reader, typeof(Size));
             // A zero flag leaves Frame unchanged instead of clearing it.
             if (reader.ReadByte() != 0)
             {
