@@ -128,7 +128,7 @@ namespace NormeNo.Proxy
                 // Each entry is cloned, not shared, and null entries stay null at the same index,
                 // so the copy has the same count and order as the source.
                 foreach (VariableInstance item in this.Variables)
-                    typedTarget.Variables.Add(item == null ? null : (VariableInstance)((IDssSerializable)item).Clone());
+                    typedTarget.Variables.Add(item == null ? null : (VariableInstance)item.Clone());
             }
             // Strings are immutable, so sharing the reference is enough for a full copy.
             typedTarget.XmlString = this.XmlString;
@@ -146,7 +146,7 @@ namespace NormeNo.Proxy
             {
                 newCopy.Variables = new System.Collections.Generic.List<VariableInstance>();
                 foreach (VariableInstance item in this.Variables)
-                    newCopy.Variables.Add(item == null ? null : (VariableInstance)((IDssSerializable)item).Clone());
+                    newCopy.Variables.Add(item == null ? null : (VariableInstance)item.Clone());
             }
             newCopy.XmlString = this.XmlString;
             newCopy.TimeStamp = this.TimeStamp;
@@ -1200,14 +1200,14 @@ namespace NormeNo.Proxy
                 throw new System.ArgumentException("CopyTo({0}) requires type {0}", GetType().FullName); 
             // The variable is cloned, not shared, so changes to the copy do not reach the source;
             // a null Variable stays null.
-            typedTarget.Variable = this.Variable == null ? null : (VariableInstance)((IDssSerializable)this.Variable).Clone();
+            typedTarget.Variable = this.Variable == null ? null : (VariableInstance)this.Variable.Clone();
         }
         
         /// <returns>a new instance of the object</returns>
         public virtual object Clone()
         {
             SetVariableRequest newCopy = new SetVariableRequest();
-            newCopy.Variable = this.Variable == null ? null : (VariableInstance)((IDssSerializable)this.Variable).Clone();
+            newCopy.Variable = this.Variable == null ? null : (VariableInstance)this.Variable.Clone();
             return newCopy;
         }
         

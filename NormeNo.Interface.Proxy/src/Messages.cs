@@ -385,7 +385,7 @@ namespace NormeNo.Proxy
                 // with this instance and later edits to either frame stay apart; the other fields
                 // are value types or strings and are assigned directly.
                 targetTyped.Frame = new byte[this.Frame.GetLength(0)];
-                Buffer.BlockCopy(this.Frame, 0, targetTyped.Frame, 0, (int)this.Frame.GetLength(0));
+                Buffer.BlockCopy(this.Frame, 0, targetTyped.Frame, 0, this.Frame.GetLength(0));
             }
             targetTyped.TimeStamp = this.TimeStamp;
             
@@ -406,7 +406,7 @@ namespace NormeNo.Proxy
             if (this.Frame != null)
             {
                 target.Frame = new byte[this.Frame.GetLength(0)];
-                Buffer.BlockCopy(this.Frame, 0, target.Frame, 0, (int)this.Frame.GetLength(0));
+                Buffer.BlockCopy(this.Frame, 0, target.Frame, 0, this.Frame.GetLength(0));
             }
             target.TimeStamp = this.TimeStamp;
             

@@ -101,11 +101,11 @@ namespace NormeNo.Proxy
             // out of step.
             if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
-                object obj = Size as object;
+                object obj = Size;
                 ((Microsoft.Dss.Core.IBinarySerializable)obj).Serialize(writer);
             }
             else
-                Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Serialize(writer, Size as object);
+                Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Serialize(writer, Size);
 
             // Field order here is the wire format: Size, Variables, XmlString, TimeStamp.
             // Deserialize reads in exactly this order, so any change must be made in both methods.
@@ -126,7 +126,7 @@ namespace NormeNo.Proxy
                     else
                     {
                         writer.Write((byte)1);
-                        ((Microsoft.Dss.Core.IBinarySerializable)Variables[i]).Serialize(writer);
+                        Variables[i].Serialize(writer);
                     }
                 }
             }
@@ -165,7 +165,7 @@ namespace NormeNo.Proxy
                     // entry at index i, matching the writer's per-element null marker.
                     Variables.Add(null);
                     if (reader.ReadByte() != 0)
-                        Variables[i] = (VariableInstance)((Microsoft.Dss.Core.IBinarySerializable)new VariableInstance()).Deserialize(reader);
+                        Variables[i] = (VariableInstance)new VariableInstance().Deserialize(reader);
                 }
             }
             if (reader.ReadByte() != 0)
@@ -226,11 +226,11 @@ namespace NormeNo.Proxy
             writer.Write(Format.ToString());
             if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
-                object obj = Size as object;
+                object obj = Size;
                 ((Microsoft.Dss.Core.IBinarySerializable)obj).Serialize(writer);
             }
             else
-                Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Serialize(writer, Size as object);
+                Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Serialize(writer, Size);
         }
 
         public virtual object Deserialize(System.IO.BinaryReader reader)
@@ -324,11 +324,11 @@ namespace NormeNo.Proxy
             writer.Write(Format.ToString());
             if (typeof(IBinarySerializable).IsAssignableFrom(typeof(Size)))
             {
-                object obj = Size as object;
+                object obj = Size;
                 ((Microsoft.Dss.Core.IBinarySerializable)obj).Serialize(writer);
             }
             else
-                Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Serialize(writer, Size as object);
+                Microsoft.Dss.Services.Serializer.BinarySerializerHelper.Serialize(writer, Size);
             // The length precedes the bytes so the reader knows how many to take; a zero-length
             // array is written as flag 1, length 0.
             if (Frame == null)
@@ -451,7 +451,7 @@ namespace NormeNo.Proxy
             else
             {
                 writer.Write((byte)1);
-                ((Microsoft.Dss.Core.IBinarySerializable)Variable).Serialize(writer);
+                Variable.Serialize(writer);
             }
         }
 
@@ -461,7 +461,7 @@ namespace NormeNo.Proxy
             // default empty VariableInstance, not null.
             if (reader.ReadByte() != 0)
             {
-                Variable = (VariableInstance)((Microsoft.Dss.Core.IBinarySerializable)new VariableInstance()).Deserialize(reader);
+                Variable = (VariableInstance)new VariableInstance().Deserialize(reader);
             }
             return this;
         }

@@ -82,9 +82,9 @@ namespace NormeNo.RenmeLin.Proxy
         /// <returns>Constructor Result</returns>
         public static DsspResponsePort<CreateResponse> CreateService(ConstructorPort contructorServicePort)
         {
-            // The cast passes a null array, so the partner list stays unset; without it the call
-            // would build an array holding one null partner.
-            return CreateService(contructorServicePort, (PartnerType[])null);
+            // A null argument is passed as the params array itself, so the partner list stays
+            // unset.
+            return CreateService(contructorServicePort, null);
         }
 #endregion
     }
