@@ -23,9 +23,7 @@ namespace Dss.Transforms.TransformGetVariableExample
         /// </summary>
         public static object Transform_NormeNo_GetVariableExample_Proxy_GetVariableExampleState_TO_NormeNo_GetVariableExample_GetVariableExampleState(object transformFrom)
         {
-            ServiceState serviceState = new ServiceState();
-
-            return serviceState;
+            return new ServiceState();
         }
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace Dss.Transforms.TransformRenmeLin
         public static object Transform_NormeNo_RenmeLin_Proxy_RenmeLinState_TO_NormeNo_RenmeLin_RenmeLinState(object transformFrom)
         {
             // The input is ignored; any proxy state yields a fresh, empty service state.
-            RenmeLinState result = new RenmeLinState();
-            return result;
+            return new RenmeLinState();
         }
 
         public static object Transform_NormeNo_RenmeLin_RenmeLinState_TO_NormeNo_RenmeLin_Proxy_RenmeLinState(object ignore)
