@@ -437,7 +437,7 @@ namespace NormeNo.Proxy
             // The frame is read as a presence byte, a 32-bit length, then exactly that many bytes,
             // matching the order written by Serialize. ReadBytes can return fewer bytes than asked
             // if the stream ends early, so Frame may come back shorter than the recorded length.
-            if (reader.ReadByte() == 0){} else {int __Length = reader.ReadInt32();this.Frame = reader.ReadBytes(__Length);}
+            if (reader.ReadByte() == 0){} else {int frameLength = reader.ReadInt32();this.Frame = reader.ReadBytes(frameLength);}
             this.TimeStamp = Microsoft.Dss.Services.Serializer.BinarySerializationHelper.DeserializeDateTime(reader);
             return this;
         }
