@@ -1,5 +1,5 @@
 //
-// RenmeLin.cs - NormeNo simulation service.
+// RenmeLinService.cs - NormeNo simulation service.
 //
 //  Some development notes:
 //
@@ -59,7 +59,7 @@ namespace NormeNo.RenmeLin
         float rightWheelPower;   
 
         private SimulationEnginePort _notificationTarget;
-        private CameraEntity _entity;
+        private CameraEntity _cameraEntity;
 
         [Partner("realm", Contract = NormeNoInterface.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
         NormeNoInterface.InterfaceOperations _realmPort = new NormeNoInterface.InterfaceOperations();
@@ -101,7 +101,7 @@ namespace NormeNo.RenmeLin
             Activate(Arbiter.Receive<DeleteSimulationEntity>(true, _notificationTarget, DeleteEntityNotificationHandler));
 
             // subscribe for a physics picture update
-			NormeNoInterface.SetCaptureRequest cap = new NormeNo.Proxy.SetCaptureRequest();
+			NormeNoInterface.SetCaptureRequest cap = new NormeNoInterface.SetCaptureRequest();
 			// Only variables are captured back from the analysis program, not processed images.
 			// The frames going out are still sent with SetFrame.
 			cap.captureImage = false;
@@ -127,18 +127,18 @@ namespace NormeNo.RenmeLin
             // Returning here ends the polling loop for good, because no further timeout is
             // activated. After the camera entity is deleted, frames stop until the service
             // restarts.
-            if (_entity == null)
+            if (_cameraEntity == null)
                 return;
 
             // An update interval of zero means no frames are pushed. The loop then only re-checks
             // once a second, so it picks up capture again if the interval is later set.
-            if (_entity.UpdateInterval != 0)
+            if (_cameraEntity.UpdateInterval != 0)
             {
 				// Frames are processed through the main port as an exclusive operation. This keeps
 				// the image update from overlapping the frame queries that read the
 				// same bitmap.
 				_mainPort.Post(new UpdateFrame());
-                Activate(Arbiter.Receive(false, TimeoutPort(_entity.UpdateInterval), CheckForUpdate));
+                Activate(Arbiter.Receive(false, TimeoutPort(_cameraEntity.UpdateInterval), CheckForUpdate));
             }
             else
                 Activate(Arbiter.Receive(false, TimeoutPort(1000), CheckForUpdate));
@@ -146,7 +146,7 @@ namespace NormeNo.RenmeLin
 
         void DeleteEntityNotificationHandler(DeleteSimulationEntity del)
         {
-            _entity = null;
+            _cameraEntity = null;
         }
 
         [ServiceHandler(ServiceHandlerBehavior.Teardown)]
@@ -248,7 +248,7 @@ namespace NormeNo.RenmeLin
 
 			// The robot's own front camera becomes the frame source for the update loop and the
 			// webcam interface.
-			_entity = frontCamera;
+			_cameraEntity = frontCamera;
             
             // add the robot to the simulation
             SimulationEngine.GlobalInstancePort.Insert(robotBaseEntity);
@@ -300,28 +300,25 @@ namespace NormeNo.RenmeLin
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public IEnumerator<ITask> UpdateFrameHandler(UpdateFrame update)
         {
-            if (_entity != null)
+            if (_cameraEntity != null)
             {
                 // make a port to receive a result of request
                 var results = new PortSet<Bitmap, Exception>();
 
                 // request a low-quality (in-memory) bitmap of camera
                 // the result will be sent to results port
-                _entity.CaptureScene(ImageFormat.MemoryBmp, results);
+                _cameraEntity.CaptureScene(ImageFormat.MemoryBmp, results);
 
                 // wait until the results port gets any result
-                Handler<Bitmap> success = null;
-                Handler<Exception> failure = null;
-
                 yield return Arbiter.Choice(
                     results,
-                    success = delegate(Bitmap b)
+                    delegate(Bitmap b)
                     {
                         // Only failure posts a response on the update's port. On success nothing
                         // is posted to it.
                         UpdateState(b);
                     },
-                    failure = delegate(Exception ex)
+                    delegate(Exception ex)
                     {
                         update.ResponsePort.Post(Fault.FromException(ex));
                     }
@@ -348,7 +345,7 @@ namespace NormeNo.RenmeLin
 						ImageLockMode.ReadOnly,
 						PixelFormat.Format24bppRgb);
 
-                NormeNoInterface.SetFrameRequest frame = new NormeNo.Proxy.SetFrameRequest();
+                NormeNoInterface.SetFrameRequest frame = new NormeNoInterface.SetFrameRequest();
                 // Three bytes per pixel to match the 24bpp lock. The copy assumes rows are packed
                 // with no padding; with a 320x240 camera a row is 960 bytes, a multiple of 4, so
                 // the stride equals width*3 and 230400 bytes are copied.
@@ -383,7 +380,7 @@ namespace NormeNo.RenmeLin
         public IEnumerator<ITask> GetVariable()
         {
             // query the variables of the realm program
-            NormeNoInterface.QueryVariablesRequest vars = new NormeNo.Proxy.QueryVariablesRequest();
+            NormeNoInterface.QueryVariablesRequest vars = new NormeNoInterface.QueryVariablesRequest();
             vars._names = new List<string>();
             vars._names.Add("LEFT_MOTOR");
             vars._names.Add("RIGHT_MOTOR");
